@@ -53,11 +53,11 @@ public class CarControlScript : MonoBehaviour {
 	
 	public virtual void Update()
 	{
-		// rpm/30*360 gives degrees per second. At 60 rpm the mesh turns 720 degrees a second.
-		WheelFLTrans.Rotate(WheelFL.rpm/30 *360*Time.deltaTime,0,0);
-		WheelFRTrans.Rotate(WheelFR.rpm/30 *360*Time.deltaTime,0,0);
-		WheelRLTrans.Rotate(WheelRL.rpm/30 *360*Time.deltaTime,0,0);
-		WheelRRTrans.Rotate(WheelRR.rpm/30 *360*Time.deltaTime,0,0);
+		// rpm/60*360 gives degrees per second. At 60 rpm the mesh turns 360 degrees a second.
+		WheelFLTrans.Rotate(WheelFL.rpm/60 *360*Time.deltaTime,0,0);
+		WheelFRTrans.Rotate(WheelFR.rpm/60 *360*Time.deltaTime,0,0);
+		WheelRLTrans.Rotate(WheelRL.rpm/60 *360*Time.deltaTime,0,0);
+		WheelRRTrans.Rotate(WheelRR.rpm/60 *360*Time.deltaTime,0,0);
 		
 		// The brake is on only while Space is held.
 		if(Input.GetKey(KeyCode.Space))

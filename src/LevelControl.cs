@@ -203,6 +203,7 @@ public class LevelControl : MonoBehaviour {
 			{
 				if(GUI.Button(Level7Rect,Level7Tex,GUIStyle.none))
 				{
+					isLoading = true;
 					Application.LoadLevel("Level7");}
 			}
 			else
@@ -253,7 +254,7 @@ public class LevelControl : MonoBehaviour {
 				if(GUI.Button(Level11Rect,Level11Tex,GUIStyle.none))
 				{
 					isLoading = true;
-					Application.LoadLevel("Level10");
+					Application.LoadLevel("Level11");
 				}
 			}
 			else

@@ -111,14 +111,14 @@ public class MenueScript : MonoBehaviour {
 					Application.OpenURL("https://play.google.com/store/search?q=brabeza&hl=en");
 				}
 				
-				// This branch runs on every GUI event, not only on a click, so Play or Pause and
-				// the preference save repeat each pass.
+				// This branch runs on every GUI event, not only on a click, so the music is started
+				// only when it is not already playing; Pause and the preference save repeat each pass.
 				Sound_off = GUI.Toggle(SoundRect,Sound_off,string.Empty,soundButton);
 				
 				if(Sound_off==true)			
 				{	
 					soundButton.normal.background = sound_ON_Tex;
-					audio.Play();
+					if(!audio.isPlaying) audio.Play();
 					PlayerPrefs.SetString("SOUND", "true");
 					PlayerPrefs.Save();
 				}
