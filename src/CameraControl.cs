@@ -54,6 +54,10 @@ public class CameraControl : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 
+		// Without a target Start found no player, so there are no control areas to test touches against.
+		if(player == null)
+			return;
+
 		for (var i = 0; i < Input.touches.Length; i++)
 		{
 			var brakeRect = new Rect(0, 0, 400, Screen.height);

@@ -103,7 +103,7 @@ public class CameraTests : Scene
 	}
 
 	[Fact]
-	public void OrbitCameraHoldsStillWhileSteeringOrWhileAControlIsHeld ()
+	public void OrbitCameraHoldsStillWhileSteeringWhileAControlIsHeldOrWithNoTarget ()
 	{
 		Open("Level1", "axis Mouse X 1");
 		var cam = Get<CameraControl>().transform;
@@ -115,6 +115,9 @@ public class CameraTests : Scene
 		Near(start, cam.position);
 		Run("touch Began 1088 234", "touch Moved 640 360");
 		Near(start, cam.position);
+		var idle = new GameObject("NoTarget").AddComponent<CameraControl>().transform;
+		Run("", "touch Moved 640 360");
+		Near(new Vector3(), idle.position);
 	}
 
 	[Fact]
