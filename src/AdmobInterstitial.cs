@@ -27,7 +27,7 @@ public class AdmobInterstitial : MonoBehaviour {
 		if(isInterstitialLoaded && bol_){
 			bol_ =false;
 			jo.Call ("displayInterstitial");
-			Delay_Screen.a = 5.3f;
+			Delay_Screen.secondsLeft = 5.3f;
 		}
 	}
 }

@@ -10,7 +10,7 @@ public class SplashTests : Scene
 	{
 		Open("Splash", "");
 		Assert.Contains("interstitial requested", output.ToString());
-		Assert.Equal(5.3f, Delay_Screen.a);
+		Assert.Equal(5.3f, Delay_Screen.secondsLeft);
 		Run("wait 255");
 		Assert.Equal("Splash", Application.loadedLevelName);
 		Run("wait 15");
