@@ -27,7 +27,7 @@ public class MenueScript : MonoBehaviour {
 	
 	private Rect BackRect;
 	
-	private bool Sound_off = true;
+	private bool Sound_on = true;
 	
 	public bool isHelp;
 	public bool isSoundOf	;
@@ -58,21 +58,21 @@ public class MenueScript : MonoBehaviour {
 		sound_ON_Tex = Resources.Load("sound") as Texture2D;
 		Sound_OFF_Tex= Resources.Load("soundoff") as Texture2D;
 		// The button starts on the off texture, and the first OnGUI pass swaps it to match
-		// Sound_off.
+		// Sound_on.
 		soundButton.normal.background = Resources.Load("soundoff") as Texture2D;
 	}
 	
 	public virtual void Awake()
 	{
-		// A missing preference reads as "true", so a first run starts with Sound_off true and the
+		// A missing preference reads as "true", so a first run starts with Sound_on true and the
 		// music playing.
 		if(PlayerPrefs.GetString("SOUND","true") == "true")
 		{
-			Sound_off = true;
+			Sound_on = true;
 		}
 		else
 		{
-			Sound_off = false;
+			Sound_on = false;
 		}
 	}
 	
@@ -113,9 +113,9 @@ public class MenueScript : MonoBehaviour {
 				
 				// This branch runs on every GUI event, not only on a click, so the music is started
 				// only when it is not already playing; Pause and the preference save repeat each pass.
-				Sound_off = GUI.Toggle(SoundRect,Sound_off,string.Empty,soundButton);
+				Sound_on = GUI.Toggle(SoundRect,Sound_on,string.Empty,soundButton);
 				
-				if(Sound_off==true)			
+				if(Sound_on==true)			
 				{	
 					soundButton.normal.background = sound_ON_Tex;
 					if(!audio.isPlaying) audio.Play();
