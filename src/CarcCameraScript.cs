@@ -33,8 +33,7 @@ public class CarcCameraScript : MonoBehaviour {
 		// Height is damped separately, so the y from the heading offset is replaced by the damped
 		// height.
 		var MyPosition = transform.position;
-		var temp = myHeight;
-		MyPosition.y = temp;
+		MyPosition.y = myHeight;
 		transform.position = MyPosition;
 		transform.LookAt(Car);
 	}
@@ -47,9 +46,8 @@ public class CarcCameraScript : MonoBehaviour {
 			RotationVector.y = Car.eulerAngles.y;
 		}
 		
-		float temp = Car.rigidbody.velocity.magnitude;
 		// The field of view grows from defaultFOV as speed rises.
-		camera.fieldOfView = defaultFOV + temp*ZoomRatio*Time.deltaTime;
+		camera.fieldOfView = defaultFOV + Car.rigidbody.velocity.magnitude*ZoomRatio*Time.deltaTime;
 	}
 
 }
