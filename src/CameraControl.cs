@@ -62,9 +62,6 @@ public class CameraControl : MonoBehaviour {
 		{
 			var brakeRect = new Rect(0, 0, 400, Screen.height);
 			var brakeRect2 = player.brakeRect;
-			var AccRect = player.AccRect;
-			var GareRectFwd = player.GareRectFwd;
-			var GareRectRev= player.GareRectRev;
 			var ControlRect = player.ControlRect;
 			var GareRect = player.GareRect;
 			// Touch positions count y from the bottom, but GUI Rects count it from the top, so y
@@ -97,7 +94,7 @@ public class CameraControl : MonoBehaviour {
 				{
 					// Steering is only re-read for drags outside the brake and control areas;
 					// inside them it keeps its last value.
-					steering = (SmallCarControlScript.xAxis!=0)?true:false;
+					steering = SmallCarControlScript.xAxis!=0;
 				}
 				
 				if(steering == false && brakeRect2.Contains(topLeftPos)==false && brakeRect.Contains(topLeftPos)==false)
